@@ -1,5 +1,6 @@
 /*
- * Holds fly points, a speed and target state, but Start and Update do nothing yet.
+ * Flies the camera through its fly points at speed, facing the point it flies to, and from the
+ * last point back to the first.
  */
 using UnityEngine;
 
@@ -15,9 +16,17 @@ public class CameraFly : MonoBehaviour {
 	
 	void Start () 
     {
+        currentTarget = flypoints[0];
 	}
 	
 	void Update()
     {
+        transform.rotation = Quaternion.LookRotation(currentTarget.transform.position - transform.position);
+        transform.position = Vector3.MoveTowards(transform.position, currentTarget.transform.position, speed * Time.deltaTime);
+        if (transform.position == currentTarget.transform.position)
+        {
+            curNum = (curNum + 1) % flypoints.Length;
+            currentTarget = flypoints[curNum];
+        }
     }
 }

@@ -249,18 +249,10 @@ public class Menu : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Steps 0.01 per frame, so slide speed depends on frame rate. Float steps can stop just off an
-	/// integer goal, and then the menu jitters by one step around it.
+	/// Steps 0.01 per frame, so slide speed depends on frame rate; the last step lands on the goal.
 	/// </summary>
 	void moveMenu () {
-		if (currentMenu < goalMenu) {
-			currentMenu += .01f;
-		}
-		
-		if (currentMenu > goalMenu) {
-			currentMenu -= .01f;
-		}
-	
+		currentMenu = Mathf.MoveTowards(currentMenu, goalMenu, .01f);
 	}
 	
 }

@@ -173,6 +173,9 @@ public class PlayerHealth : MonoBehaviour {
 				HUD.PlayerDeath();
 			}
 			break;
+		case 2:
+			HUD.chestColor = curColor;
+			break;
 		case 3:
 			HUD.rightArmColor = curColor;
 			if (curColor == Color.red){

@@ -168,8 +168,7 @@ public class guiHud : MonoBehaviour {
 		
 		
 		
-		// Four deaths end the round; PlayerDeath still respawns on the fourth, so a bot may exist
-		// behind this panel.
+		// Four deaths end the round; PlayerDeath brings no robot after the fourth.
 		if(timeDied >=4)
 		{	
 			
@@ -247,6 +246,8 @@ public class guiHud : MonoBehaviour {
 	void TargetOverlay()
 	{
 		Camera activeCamera = Camera.main ; 
+		// With the last robot gone there is no camera, and no box to draw.
+		if(activeCamera == null) return ;
 		
 		Plane[] camBounds = GeometryUtility.CalculateFrustumPlanes(activeCamera) ;
 		// checks to see the exact amount of the target is in the screeen 
@@ -282,12 +283,12 @@ public class guiHud : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Respawns with all parts green again; the HUD stops showing respawns after the fourth death.
+	/// Respawns with all parts green again, after each of the first three deaths only.
 	/// </summary>
 	public void PlayerDeath()
 	{
 		timeDied ++ ;
-		if(timeDied <5)
+		if(timeDied <4)
 		{
 			
 			if(PlayerPrefs.GetInt ("wp") == 1)

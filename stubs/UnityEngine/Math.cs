@@ -19,6 +19,10 @@ namespace UnityEngine {
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this * (1 / m) : zero; } }
 
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
+		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDistanceDelta) {
+			Vector3 toTarget = target - current;
+			return toTarget.magnitude <= maxDistanceDelta ? target : current + toTarget.normalized * maxDistanceDelta;
+		}
 		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 
@@ -105,6 +109,9 @@ namespace UnityEngine {
 	public static class Mathf {
 		public const float Infinity = float.PositiveInfinity;
 
+		public static float MoveTowards (float current, float target, float maxDelta) {
+			return System.Math.Abs(target - current) <= maxDelta ? target : current + System.Math.Sign(target - current) * maxDelta;
+		}
 		public static float Clamp01 (float value) { return value < 0 ? 0 : value > 1 ? 1 : value; }
 	}
 
