@@ -5,6 +5,8 @@ using UnityEngine;
 public static class Scenes {
 
 	public static void Register () {
+		// The project's layer collision matrix: the player's robot (11) and its missiles pass through each other.
+		Physics.IgnoreLayerCollision(11, 11);
 		Host.AddScene("Main", MainMenu);
 		Host.AddScene("Level1", () => Level(false));
 		Host.AddScene("Level2", () => Level(true));
@@ -38,8 +40,8 @@ public static class Scenes {
 		GameObject navMesh = Make("NavMesh", null, 0, 0, 0);
 		navMesh.tag = "navMeshtag";
 		GameObject[] waypoints = {
-			Make("Waypoint", null, 0, 2, 130), Make("Waypoint", null, 80, 2, 130),
-			Make("Waypoint", null, 80, 2, 210), Make("Waypoint", null, 0, 2, 210) };
+			Make("Waypoint", null, 0, 2, 250), Make("Waypoint", null, 80, 2, 250),
+			Make("Waypoint", null, 80, 2, 330), Make("Waypoint", null, 0, 2, 330) };
 		navMesh.AddComponent<NavMeshCustom>().wayPointObjectCollection = waypoints;
 		for (int i = 0; i < 4; i++) {
 			Box(waypoints[i], 2, 2, 2, false);

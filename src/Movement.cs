@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Movement : MonoBehaviour {
 
-	public float speed = 20;
+	public float speed = 30;
 	public float turnSpeed = 90;
 
 	private float gravity = 20;
