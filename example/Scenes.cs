@@ -100,9 +100,7 @@ public static class Scenes {
 		laser.partThree = Particles(laser.transform);
 
 		robot.AddComponent<TargetAcquisition>();
-		GameObject missile = Make("HomingMissile", null, 0, 0, 0);
-		missile.layer = 11;
-		Box(missile, 1, 1, 1, false);
+		GameObject missile = Missile("HomingMissile");
 		HomingMissile homing = missile.AddComponent<HomingMissile>();
 		homing.speed = 10;
 		homing.turn = 3;
@@ -130,9 +128,7 @@ public static class Scenes {
 		launcher.gunLight = launcher.gunFlash.GetComponent<Light>();
 		launcher.spark = spark;
 
-		GameObject missile = Make("Missile", null, 0, 0, 0);
-		missile.layer = 11;
-		Box(missile, 1, 1, 1, false);
+		GameObject missile = Missile("Missile");
 		DumbMissle dumb = missile.AddComponent<DumbMissle>();
 		dumb.speed = 60;
 		dumb.damage = 50;
@@ -232,6 +228,14 @@ public static class Scenes {
 	static void Box (CharacterController controller, float x, float y, float z) {
 		controller.size = new Vector3(x, y, z);
 		controller.center = new Vector3(0, y / 2, 0);
+	}
+
+	/// <summary>A missile on the player's layer, so that it leaves the robot that fires it.</summary>
+	static GameObject Missile (string name) {
+		GameObject missile = Make(name, null, 0, 0, 0);
+		missile.layer = 11;
+		Box(missile, 1, 1, 1, false);
+		return missile;
 	}
 
 	static GameObject Flash (Transform parent) {
