@@ -125,14 +125,17 @@ namespace UnityEngine {
 				Kill(child.gameObject);
 		}
 
-		internal static List<MonoBehaviour> Scripts () {
-			var scripts = new List<MonoBehaviour>();
-			foreach (GameObject go in objects.ToArray())
+		static List<MonoBehaviour> Scripts () { return Live<MonoBehaviour>(); }
+
+		/// <summary>The components of type T on live objects, in the order the objects were made.</summary>
+		internal static List<T> Live<T> () where T : Component {
+			var found = new List<T>();
+			foreach (GameObject go in objects)
 				if (go.live)
 					foreach (Component component in go.components)
-						if (component is MonoBehaviour)
-							scripts.Add((MonoBehaviour)component);
-			return scripts;
+						if (component is T)
+							found.Add((T)component);
+			return found;
 		}
 
 		/// <summary>Calls a message by name, private or not, as the engine does; an exception is logged and the frame goes on.</summary>

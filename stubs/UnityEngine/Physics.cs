@@ -59,7 +59,7 @@ namespace UnityEngine {
 			hitInfo = new RaycastHit();
 			Vector3 d = direction.normalized;
 			float nearest = distance;
-			foreach (Collider c in Colliders()) {
+			foreach (Collider c in Host.Live<Collider>()) {
 				Bounds b = c.bounds;
 				if (c.isTrigger || (layerMask & (1 << c.gameObject.layer)) == 0 || b.Contains(origin))
 					continue;
@@ -83,19 +83,9 @@ namespace UnityEngine {
 			return (object)hitInfo.collider != null;
 		}
 
-		static List<Collider> Colliders () {
-			var colliders = new List<Collider>();
-			foreach (GameObject go in Host.objects)
-				if (go.live)
-					foreach (Component component in go.components)
-						if (component is Collider)
-							colliders.Add((Collider)component);
-			return colliders;
-		}
-
 		/// <summary>Every pair of live colliders whose bounds overlap, but for the layers set aside.</summary>
 		internal static void Pass () {
-			List<Collider> colliders = Colliders();
+			List<Collider> colliders = Host.Live<Collider>();
 			var now = new HashSet<KeyValuePair<Collider, Collider>>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {
