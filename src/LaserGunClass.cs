@@ -107,9 +107,7 @@ public class LaserGunClass : MonoBehaviour {
 		}
 		else {
 			turnOntheLights();
-			// With no hit, hitInfo keeps whatever the last cast left in it, so the spark lands at
-			// that older point.
-			Instantiate(spark, hitInfo.point, Quaternion.LookRotation(hitInfo.point -transform.position));
+			// Nothing was hit, so no spark is spawned.
 			Debug.Log("Non Target Hit");
 		}
 		

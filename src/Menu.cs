@@ -9,10 +9,10 @@ public class Menu : MonoBehaviour {
 	public GUISkin orange;
 	
 	/// <summary>
-	/// Screen size is read once when the object is created; a later resize does not move the pages.
+	/// Screen size is read once at Start; a later resize does not move the pages.
 	/// </summary>
-	private int sw = Screen.width;
-	private int sh = Screen.height;
+	private int sw;
+	private int sh;
 	
 	/// <summary>
 	/// Slide position, eased toward goalMenu; every page rectangle is offset by it so the pages
@@ -37,6 +37,8 @@ public class Menu : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		sw = Screen.width;
+		sh = Screen.height;
 		
 		// First run goes to scene 3, the splash, which sets "ft" and returns to scene 0.
 		if (PlayerPrefs.GetInt("ft") != 1) {

@@ -201,16 +201,15 @@ public class PlayerHealth : MonoBehaviour {
 			break;
 		case 6:
 			HUD.leftLegColor = curColor;
-			if (curColor == Color.red){
+			// The smoke is off until the leg first turns red, so each leg halves the speed once.
+			if (curColor == Color.red && !leftLegSmoke.enableEmission){
 				leftLegSmoke.enableEmission = true;
-				// This halving repeats on every hit while the leg is red, so speed keeps dropping,
-				// not just once.
 				movement.speed = movement.speed -movement.speed/2;
 			}
 			break;
 		case 5:
 			HUD.rightLegColor = curColor;
-			if (curColor == Color.red){
+			if (curColor == Color.red && !rightLegSmoke.enableEmission){
 				rightLegSmoke.enableEmission = true;
 				movement.speed = movement.speed -movement.speed/2;
 			}

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class TargetAcquisition : MonoBehaviour {
 	public GameObject currentTarget;
-	private GameObject[] targetList;
+	private GameObject[] targetList = new GameObject[0];
 	private int currentTargetnum;
 	public guiHud HUD;
 	
@@ -14,14 +14,13 @@ public class TargetAcquisition : MonoBehaviour {
 		// setting up first target
 		
 		GameObject[] go = GameObject.FindGameObjectsWithTag("targets");
+		HUD = GameObject.FindGameObjectWithTag("HUD").GetComponent<guiHud>();
 		
-		// With no targets at start, targetList and HUD stay null, and a later Tab press throws in
-		// SwitchTargets.
+		// With no targets at start, the list stays empty until a Tab press finds some.
 		if (go.Length > 0) {
 			
 			targetList = GameObject.FindGameObjectsWithTag("targets");
 			currentTarget = targetList[0];
-			HUD = GameObject.FindGameObjectWithTag("HUD").GetComponent<guiHud>();
 			
 			upDateTarget();
 			
@@ -49,9 +48,8 @@ public class TargetAcquisition : MonoBehaviour {
 		int targetListsize = targetList.Length;
 
 		GameObject[] go = GameObject.FindGameObjectsWithTag("targets");
-		// The list is refreshed only when the count changes; a swap of equal count keeps stale
-		// entries.
-		if (go.Length != targetListsize) {
+		// The list is refreshed when the count changes or one of its targets was destroyed.
+		if (go.Length != targetListsize || System.Array.Exists(targetList, t => t == null)) {
 			targetList = GameObject.FindGameObjectsWithTag("targets");
 			targetListsize = targetList.Length;
 		}

@@ -181,14 +181,12 @@ public class guiHud : MonoBehaviour {
 				GUILayout.Label ("You Lose") ;
 				if(GUILayout.Button ("Continue"))
 				{
-					// LoadLevel only takes effect after the frame, so the calls below can override
-					// this one; the final call wins.
 					if(PlayerPrefs.GetInt ("AmtofLevel") >= 2)
 					{
 						Application.LoadLevel ("Main") ;
 					}
 					
-					if(Application.loadedLevel < 2)
+					else if(Application.loadedLevel < 2)
 					{
 						Application.LoadLevel (Application.loadedLevel +1) ;
 					}
@@ -223,7 +221,7 @@ public class guiHud : MonoBehaviour {
 					Application.LoadLevel ("Main") ;
 				}
 				
-				if(Application.loadedLevel < 2)
+				else if(Application.loadedLevel < 2)
 				{
 					Application.LoadLevel (Application.loadedLevel +1) ;
 				}

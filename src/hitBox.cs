@@ -53,7 +53,7 @@ public class hitBox : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// curColor is set, but only the part name decides what happens here.
+	/// The part name decides what happens here; the head and chest act only once curColor is clear.
 	/// </summary>
 	void ApplyColor()
 	{
@@ -80,9 +80,11 @@ public class hitBox : MonoBehaviour {
 			// HUD.
 			case 0:
 			
+			if (curColor == Color.clear) {
 			Instantiate (expl, me.transform.position, me.transform.rotation) ;
 			Destroy (me) ;
 			HUD.EnemyDeath () ;
+			}
 			
 			break ;
 			case 1:
@@ -95,9 +97,11 @@ public class hitBox : MonoBehaviour {
 			myFire.gunSwitch1 = true ;
 			break ;
 			case 3:
+			if (curColor == Color.clear) {
 			Instantiate (expl, me.transform.position, me.transform.rotation) ;
 			Destroy (me) ;
 			HUD.EnemyDeath () ;
+			}
 			break ;
 			
 			case 4:

@@ -5,18 +5,21 @@ public class EnemyTests {
 
 	static GameObject Bot { get { return GameObject.Find("EnemyBot"); } }
 
-	/// <summary>Chest shots blow the bot up and bring another from spawnSpot2; the fourth shows You Win,
-	/// whose Continue goes to level 2 from level 1 and to the menu from level 2.</summary>
+	/// <summary>Chest shots blow the bot up once the chest is lost and bring another from spawnSpot2;
+	/// the fourth shows You Win, whose Continue goes to level 2 from level 1 and to the menu from level 2.</summary>
 	[Fact]
 	public void ChestShotsBlowBotsUpUntilYouWinWhichContinuesToLevel2ThenTheMenu () {
 		Play.Scene(1, 1);
 		GameObject first = Bot;
 		Host.Hold(KeyCode.Mouse0);
+		Host.Hold(KeyCode.Mouse1);
+		Host.Frames(10);
+		Assert.True(first != null);
 		Host.Frames(15);
 		Assert.True(first == null);
 		Assert.True(Vector3.Distance(Bot.transform.position, Play.Hud.spawnSpot2.transform.position) < 2);
 		for (int level = 1; level <= 2; level++) {
-			Host.Frames(75);
+			Host.Frames(100);
 			Assert.Null(Bot);
 			Assert.Contains("You Win", Host.shown);
 			Host.Click("Continue");

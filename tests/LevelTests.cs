@@ -59,11 +59,16 @@ public class LevelTests {
 	}
 
 	/// <summary>Each head death respawns a robot a life fewer; the fourth shows You Lose, whose Continue
-	/// goes to level 2 from level 1 and to the menu from level 2.</summary>
+	/// goes to level 2 from level 1, and to the menu from level 2 or once two levels are counted.</summary>
 	[Fact]
 	public void FourHeadDeathsLeaveNoRobotAndYouLoseContinuesToLevel2ThenTheMenu () {
 		Play.Scene(1, 1);
-		for (int level = 1; level <= 2; level++) {
+		for (int round = 1; round <= 3; round++) {
+			if (round == 3) {
+				PlayerPrefs.SetInt("AmtofLevel", 1);
+				Host.Load(1);
+				Host.Frame();
+			}
 			for (int i = 0; i < 4; i++) {
 				GameObject robot = Play.Player;
 				robot.GetComponent<PlayerHealth>().takeDamage(1, 100);
@@ -76,12 +81,12 @@ public class LevelTests {
 			Assert.Contains("You Lose", Host.shown);
 			Host.Click("Continue");
 			Host.Frames(2);
-			Assert.Equal(level == 1 ? 2 : 0, Application.loadedLevel);
+			Assert.Equal(round == 1 ? 2 : 0, Application.loadedLevel);
 		}
 	}
 
 	[Fact]
-	public void TheKeysDriveTheRobotAndARedLegHalvesItsSpeedAtEachHit () {
+	public void TheKeysDriveTheRobotAndEachLegHalvesItsSpeedOnceAtRed () {
 		Play.Scene(1, 1);
 		Transform robot = Play.Player.transform;
 		Host.Hold(KeyCode.W);
@@ -98,6 +103,8 @@ public class LevelTests {
 		robot.GetComponent<PlayerHealth>().takeDamage(5, 10);
 		Assert.Equal(15f, movement.speed);
 		robot.GetComponent<PlayerHealth>().takeDamage(6, 70);
+		Assert.Equal(7.5f, movement.speed);
+		robot.GetComponent<PlayerHealth>().takeDamage(6, 10);
 		Assert.Equal(7.5f, movement.speed);
 		Vector3 before = robot.position;
 		Host.Hold(KeyCode.S);

@@ -45,6 +45,13 @@ public class WeaponTests {
 		Host.Frames(3);
 		Assert.Equal(98, Play.Hud.currentLazerCount);
 		Assert.False(laser.partOne.renderer.enabled);
+		// Aimed at open sky the beam leaves no spark.
+		Play.Scene(1, 1);
+		Host.Hold(KeyCode.D);
+		Host.Frames(60);
+		Host.Hold(KeyCode.Mouse1);
+		Host.Frames(2);
+		Assert.Null(GameObject.Find("Spark"));
 	}
 
 	[Fact]
@@ -89,8 +96,9 @@ public class WeaponTests {
 		Assert.Equal(30, target.life);
 	}
 
+	/// <summary>Tab wraps after the last target, and follows a bot that replaced a dead one.</summary>
 	[Fact]
-	public void TabWrapsToTheFirstTargetAfterTheLast () {
+	public void TabWrapsToTheFirstTargetAfterTheLastAndFindsANewBot () {
 		Play.Scene(1, 1);
 		GameObject first = Play.Hud.currentTarget;
 		for (int i = 0; i < 6; i++) {
@@ -99,6 +107,11 @@ public class WeaponTests {
 			Host.Frame();
 		}
 		Assert.Equal(first, Play.Hud.currentTarget);
+		Part("chest").damage(80);
+		Host.Frame();
+		Host.Press(KeyCode.Tab);
+		Host.Frame();
+		Assert.True(Play.Hud.currentTarget != null);
 	}
 
 	[Fact]
@@ -106,6 +119,7 @@ public class WeaponTests {
 		Play.Scene(1, 1);
 		Host.Press(KeyCode.E);
 		Host.Hold(KeyCode.Mouse0);
+		Host.Hold(KeyCode.Mouse1);
 		Host.Frame();
 		GameObject missile = GameObject.Find("HomingMissile");
 		Host.Frames(100);
