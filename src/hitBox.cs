@@ -57,28 +57,12 @@ public class hitBox : MonoBehaviour {
 	/// </summary>
 	void ApplyColor()
 	{
-		int type;
-		if (part == null) { type = -1; }
-		else {
-			switch (part) {
-				case "head": type = 0; break;
-				case "rightArm": type = 1; break;
-				case "leftArm": type = 2; break;
-				case "chest": type = 3; break;
-				case "leftLeg": type = 4; break;
-				case "rightLeg": type = 5; break;
-				default: type = -1; break;
-			}
-		}
-		
-
-		
-		switch(type)
+		switch(part)
 		{
 			
 			// Losing the head or chest destroys the whole bot and counts an enemy death on the
 			// HUD.
-			case 0:
+			case "head":
 			
 			if (curColor == Color.clear) {
 			Instantiate (expl, me.transform.position, me.transform.rotation) ;
@@ -87,16 +71,16 @@ public class hitBox : MonoBehaviour {
 			}
 			
 			break ;
-			case 1:
+			case "rightArm":
 			
 			rightArmSmoke.enableEmission = true ;
 			myFire.gunSwitch2 = true ;
 			break ;
-			case 2:
+			case "leftArm":
 			leftArmSmoke.enableEmission = true ;
 			myFire.gunSwitch1 = true ;
 			break ;
-			case 3:
+			case "chest":
 			if (curColor == Color.clear) {
 			Instantiate (expl, me.transform.position, me.transform.rotation) ;
 			Destroy (me) ;
@@ -104,13 +88,13 @@ public class hitBox : MonoBehaviour {
 			}
 			break ;
 			
-			case 4:
+			case "leftLeg":
 			leftLegSmoke.enableEmission = true ;
 			moves.speed -= moves.speed/8 ;
 			//limp
 			
 			break ;
-			case 5:
+			case "rightLeg":
 			rightLegSmoke.enableEmission = true ;
 			moves.speed -= moves.speed/8 ;
 			
