@@ -29,7 +29,7 @@ public class DumbMissleFire : MonoBehaviour {
     float secFireCounter = 1.0f;
     float secReloadCounter;
 
-    float lightStyle;
+    float lightIntensity;
 
     public guiHud HUD;
 
@@ -93,7 +93,7 @@ public class DumbMissleFire : MonoBehaviour {
     {
         gunFlash.renderer.enabled = false;
         // The light's inspector intensity is saved before zeroing so that OnFlash can restore it.
-        lightStyle = gunLight.intensity;
+        lightIntensity = gunLight.intensity;
         gunLight.intensity = 0.0f;
         HUD = GameObject.FindGameObjectWithTag("HUD").GetComponent<guiHud>();
         HUD.gunBool = true;
@@ -114,7 +114,7 @@ public class DumbMissleFire : MonoBehaviour {
     void OnFlash()
     {
         gunFlash.renderer.enabled = true;
-        gunLight.intensity = lightStyle;
+        gunLight.intensity = lightIntensity;
         // The flash lasts 0.019 seconds, about one to two frames at 60 frames per second, before
         // OffFlash turns it off.
         Invoke("OffFlash", 0.019f);

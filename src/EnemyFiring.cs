@@ -1,11 +1,11 @@
 /*
  * Aims an enemy's upper body at the player and takes random chance shots while it can see them,
  * sharing the result with EnemyMove through its seeing flag. The trigger callbacks detect the
- * player inside the trigger volume, check line of sight by raycast and set tests. While tests
- * holds, Update keeps turning toward the player and calls takeAShot each frame the ray reaches
- * them. When the player leaves or is gone, the body eases back toward lowerHalf's rotation and the
- * mover re-picks its nearest waypoint. Two flash objects and two lights pulse together for each
- * shot.
+ * player inside the trigger volume, check line of sight by raycast and set seeingPlayer. While
+ * seeingPlayer holds, Update keeps turning toward the player and calls takeAShot each frame the
+ * ray reaches them. When the player leaves or is gone, the body eases back toward lowerHalf's
+ * rotation and the mover re-picks its nearest waypoint. Two flash objects and two lights pulse
+ * together for each shot.
  */
 using UnityEngine;
 
@@ -33,12 +33,12 @@ public class EnemyFiring : MonoBehaviour {
     /// True while the player counts as seen; the trigger callbacks set it, and it is cleared when
     /// the player exits or can't be found.
     /// </summary>
-    bool tests;
+    bool seeingPlayer;
 
     /// <summary>
     /// Intensity of the first light, which OnFlash applies to both lights.
     /// </summary>
-    float lightStyle;
+    float lightIntensity;
 
     public EnemyMove mover;
 
@@ -55,7 +55,7 @@ public class EnemyFiring : MonoBehaviour {
 
         gunFlash.renderer.enabled = false;
         gunFlash2.renderer.enabled = false;
-        lightStyle = gunLight.intensity;
+        lightIntensity = gunLight.intensity;
         gunLight.intensity = 0.0f;
         gunLight2.intensity = 0.0f;
 	
@@ -75,7 +75,7 @@ public class EnemyFiring : MonoBehaviour {
                 thePlayer = GameObject.Find("Player2");
         }
 
-        if (tests)
+        if (seeingPlayer)
         {
 
             if (thePlayer != null)
@@ -95,7 +95,7 @@ public class EnemyFiring : MonoBehaviour {
                 {
                     // Aims 8 units above the player's pivot.
                     targetRot = Quaternion.LookRotation(thePlayer.transform.position + new Vector3(0, 8, 0) - transform.position);
-                    tests = true;
+                    seeingPlayer = true;
                     mover.seeing = true;
                     // Slerp by 3 times deltaTime eases toward the target instead of snapping; at
                     // 60 frames per second each frame covers about 5% of the remaining angle.
@@ -114,7 +114,7 @@ public class EnemyFiring : MonoBehaviour {
                 targetRot = lowerHalf.transform.rotation;
                 transform.rotation = Quaternion.Slerp(transform.rotation, targetRot, 3.0f * Time.deltaTime);
                     mover.seeing = false;
-                    tests = false;
+                    seeingPlayer = false;
 
                     mover.getNearest();
 
@@ -139,7 +139,7 @@ public class EnemyFiring : MonoBehaviour {
         if (thePlayer != null && other.tag == "Player")
         {
                 targetRot = Quaternion.LookRotation(thePlayer.transform.position - transform.position);
-                tests = true;
+                seeingPlayer = true;
             mover.seeing = true;
 
         }
@@ -168,7 +168,7 @@ public class EnemyFiring : MonoBehaviour {
             if (hit.transform.position == thePlayer.transform.position)
             {
                 targetRot = Quaternion.LookRotation(thePlayer.transform.position - transform.position);
-                tests = true;
+                seeingPlayer = true;
                 mover.seeing = true;
             }
         }
@@ -183,7 +183,7 @@ public class EnemyFiring : MonoBehaviour {
             Debug.Log("yuppers");
             // Returns the aim goal to the rotation captured in Start.
             targetRot = origRot;
-            tests = false;
+            seeingPlayer = false;
             mover.seeing = false;
             mover.getNearest();
         }
@@ -228,9 +228,9 @@ public class EnemyFiring : MonoBehaviour {
     void OnFlash()
     {
         gunFlash.renderer.enabled = true;
-        gunLight.intensity = lightStyle;
+        gunLight.intensity = lightIntensity;
         gunFlash2.renderer.enabled = true;
-        gunLight2.intensity = lightStyle;
+        gunLight2.intensity = lightIntensity;
         Invoke("OffFlash", 0.019f);
     }
 }

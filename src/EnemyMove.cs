@@ -117,7 +117,7 @@ public class EnemyMove : MonoBehaviour {
     {
         // Starts from the first waypoint as the default choice, so the collection must not be
         // empty.
-        Vector3 curDist = navmesh.wayPointObjectCollection[0].transform.position;
+        Vector3 nearestPoint = navmesh.wayPointObjectCollection[0].transform.position;
         curWaypoint = navmesh.wayPointObjectCollection[0];
 
         foreach (GameObject obj in navmesh.wayPointObjectCollection)
@@ -125,7 +125,7 @@ public class EnemyMove : MonoBehaviour {
             // A waypoint replaces the current best only if it is nearer and a ray ignoring layer
             // 12 first hits the waypoint itself, so a nearer waypoint behind a wall is skipped.
             if (Vector3.Distance(transform.position, obj.transform.position) <
-                Vector3.Distance(transform.position, curDist))
+                Vector3.Distance(transform.position, nearestPoint))
             {
                 RaycastHit hit;
                 int layerMask = 1 << 12;
@@ -137,13 +137,13 @@ public class EnemyMove : MonoBehaviour {
                 if (hit.transform.position == obj.transform.position)
                 {
 
-                    curDist = obj.transform.position;
+                    nearestPoint = obj.transform.position;
                     curWaypoint = obj;
                 }
             }
         }
 
-        curTarget = curDist;
+        curTarget = nearestPoint;
     }
 
     void getNext()

@@ -28,7 +28,7 @@ public class GunClass : MonoBehaviour {
     float secFireCounter = 1.0f;
     float secReloadCounter;
 
-    float lightStyle;
+    float lightIntensity;
 
     public guiHud HUD;
 
@@ -112,7 +112,7 @@ public class GunClass : MonoBehaviour {
         gunFlash.renderer.enabled = false;
         gunFlash2.renderer.enabled = false;
         // Only the first light's intensity is saved, and OnFlash applies it to both lights.
-        lightStyle = gunLight.intensity;
+        lightIntensity = gunLight.intensity;
         gunLight.intensity = 0.0f;
         gunLight2.intensity = 0.0f;
         HUD = GameObject.FindGameObjectWithTag("HUD").GetComponent<guiHud>();
@@ -136,9 +136,9 @@ public class GunClass : MonoBehaviour {
     void OnFlash()
     {
         gunFlash.renderer.enabled = true;
-        gunLight.intensity = lightStyle;
+        gunLight.intensity = lightIntensity;
         gunFlash2.renderer.enabled = true;
-        gunLight2.intensity = lightStyle;
+        gunLight2.intensity = lightIntensity;
         Invoke("OffFlash", 0.019f);
     }
 }

@@ -33,7 +33,7 @@ public class LaserGunClass : MonoBehaviour {
 	private float secFireCounter = 1;
 	private float secReloadCounter;
 
-	private float lightStyle;
+	private float lightIntensity;
 	
 	private bool toggle = true;
 	
@@ -120,7 +120,7 @@ public class LaserGunClass : MonoBehaviour {
 		currentLazerCount = fuelSize;
 		// The light's scene intensity is kept as the "on" level before being zeroed for the idle
 		// state.
-		lightStyle = gunLight.intensity;
+		lightIntensity = gunLight.intensity;
 		gunLight.intensity = 0;
 		// Needs an object tagged "HUD" with a guiHud in the scene, or this throws on start.
 		HUD = GameObject.FindGameObjectWithTag("HUD").GetComponent<guiHud>();
@@ -149,7 +149,7 @@ public class LaserGunClass : MonoBehaviour {
 		}
 	}
 	void turnOntheLights () {
-		gunLight.intensity = lightStyle;
+		gunLight.intensity = lightIntensity;
 		partOne.renderer.enabled = true;
 		
 		partTwo.renderer.enabled = true;
