@@ -77,7 +77,7 @@ public class Menu : MonoBehaviour {
 		GUI.skin = orange;
 		// Main page x = sw/4 + 3·(sw/4)·currentMenu. With sw = 800: menu 0 puts it at 200, menu -1
 		// at -400, off screen.
-		GUILayout.BeginArea(new Rect(sw/4 + ((sw/4) * currentMenu *3) , (float)(sh/4), (float)(sw/2), (float)(sh/2)));
+		GUILayout.BeginArea(new Rect(sw/4 + ((sw/4) * currentMenu *3) , sh/4, sw/2, sh/2));
 			GUILayout.BeginVertical();
 				GUILayout.FlexibleSpace();
 				
@@ -95,7 +95,7 @@ public class Menu : MonoBehaviour {
 		// set title menu
 		GUI.skin = tar;
 		
-		GUILayout.BeginArea( new Rect (0 + (sw * currentMenu),-sh/4 ,(float)sw ,(float)sh));
+		GUILayout.BeginArea( new Rect (0 + (sw * currentMenu),-sh/4 ,sw ,sh));
 			GUILayout.BeginVertical();
 				GUILayout.FlexibleSpace();
 				
@@ -107,7 +107,7 @@ public class Menu : MonoBehaviour {
 		
 		// set the insructions page
 		
-		GUILayout.BeginArea(new Rect(sw/4 * -2 + (sw/4 * currentMenu *3) , (float)(sh/4), (float)(sw/2), (float)(sh/2)));
+		GUILayout.BeginArea(new Rect(sw/4 * -2 + (sw/4 * currentMenu *3) , sh/4, sw/2, sh/2));
 			GUILayout.BeginVertical();
 				GUILayout.FlexibleSpace();
 				GUI.skin = orange;
@@ -123,7 +123,7 @@ public class Menu : MonoBehaviour {
 		
 		// set the choose robot page
 		
-		GUILayout.BeginArea(new Rect( sw +(sw/4 * currentMenu*4) ,0 , (float) sw, (float)sh));
+		GUILayout.BeginArea(new Rect( sw +(sw/4 * currentMenu*4) ,0 , sw, sh));
 			
 			
 			GUILayout.BeginVertical();
@@ -160,7 +160,7 @@ public class Menu : MonoBehaviour {
 		
 		// set the level page
 		
-		GUILayout.BeginArea(new Rect( sw*2 +(sw/4 * currentMenu*4) ,0 , (float) sw, (float)sh));
+		GUILayout.BeginArea(new Rect( sw*2 +(sw/4 * currentMenu*4) ,0 , sw, sh));
 			
 			
 			GUILayout.BeginVertical();

@@ -132,13 +132,12 @@ public class guiHud : MonoBehaviour {
 		if(laserBool){
 			GUI.skin = skin ;
 			GUILayout.Label(lazerName) ;
-			GUILayout.HorizontalScrollbar(0,(float)currentLazerCount,0,(float)lazerFuelSize) ; }
+			GUILayout.HorizontalScrollbar(0,currentLazerCount,0,lazerFuelSize) ; }
 		
 		if(missileBool){
 			if(currentTarget != null){
 				TargetOverlay () ; 
 			}
-			GameObject[] listOfTargets = GameObject.FindGameObjectsWithTag ("targets") ; 
 			
 			
 			}
